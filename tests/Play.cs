@@ -37,8 +37,8 @@ public abstract class Play
         {
             Engine.Run(2);
             ok.Okpressing();
+            Engine.Frame();
         }
-        Engine.Frame();
         return Get<cutscenescript>("GameManager");
     }
 
