@@ -228,17 +228,15 @@ namespace UnityEngine
         internal Vector3 localPosition;
         internal Vector3? look;
 
-        // set by the host as the scene file would; keeps the world position
+        // set by the host as the scene file would; keeps the local position
         internal Transform parent
         {
             get { return parentTransform; }
             set
             {
-                Vector3 world = position;
                 parentTransform?.children.Remove(this);
                 parentTransform = value;
                 value?.children.Add(this);
-                position = world;
             }
         }
 

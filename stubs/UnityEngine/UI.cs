@@ -29,7 +29,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.AI
 {
-    // moves its object straight at its destination, speed per second, until within stoppingDistance
+    // moves its object straight at its destination, speed per second, until (a centimetre) within stoppingDistance
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
@@ -58,7 +58,7 @@ namespace UnityEngine.AI
                 return;
             float left = Vector3.Distance(transform.position, destination.Value) - stoppingDistance;
             if (left > 0)
-                transform.position = Vector3.MoveTowards(transform.position, destination.Value, Math.Min(speed * Time.deltaTime, left));
+                transform.position = Vector3.MoveTowards(transform.position, destination.Value, Math.Min(speed * Time.deltaTime, left + 0.01f));
         }
     }
 }
