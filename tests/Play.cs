@@ -13,6 +13,7 @@ public abstract class Play
     protected Play()
     {
         Engine.Reset();
+        Scenes.made.Clear();
         Scenes.Register();
     }
 

@@ -152,9 +152,10 @@ public class WorldTests : Play
         parkingscript park = Thing("ParkingSpot").AddComponent<parkingscript>();
         park.car = Thing("Car", "Vehicle");
         Scenes.Props(park, "accelarate", "reverse", "steerleft", "steerright");
+        GameObject walker = Thing("Walker");
         for (int i = 0; i < 150; i++)
         {
-            Touch(park.gameObject, Get("Spider1") ?? park.gameObject, "OnTriggerStay");
+            Touch(park.gameObject, walker, "OnTriggerStay");
             Engine.Frame();
         }
         Assert.False(park.im.activeSelf);

@@ -20,7 +20,7 @@ namespace UnityEngine
         // Empties the engine between runs: scene, scene builders, prefs, time and input.
         internal static void Reset()
         {
-            objects.Clear();
+            Empty();
             destroying.Clear();
             scenes.Clear();
             scene = loading = -1;
@@ -81,12 +81,17 @@ namespace UnityEngine
             destroying.Clear();
             if (loading < 0)
                 return;
-            foreach (GameObject o in objects)
-                o.destroyed = true;
-            objects.Clear();
+            Empty();
             scene = loading;
             loading = -1;
             scenes[scene]();
+        }
+
+        static void Empty()
+        {
+            foreach (GameObject o in objects)
+                o.destroyed = true;
+            objects.Clear();
         }
 
         static void Remove(Object o)
