@@ -8,18 +8,15 @@ namespace UnityEngine
     {
     }
 
+    // nothing is drawn, so its pixels are not kept
     public class Texture2D : Texture
     {
-        internal Color[,] pixels;
-
         public Texture2D(int width, int height)
         {
-            pixels = new Color[width, height];
         }
 
         public void SetPixel(int x, int y, Color color)
         {
-            pixels[x, y] = color;
         }
 
         public void Apply()
