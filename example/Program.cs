@@ -12,16 +12,7 @@ static class Program
     {
         int level = args.Length > 0 ? int.Parse(args[0]) : 1;
         Scenes.Register();
-        Engine.Load(0);
-        Engine.Run(1);
-        Say("Main menu: music " + OnOff("BGMIM") + ", sound effects " + OnOff("SFXIM") + ", high graphics " + OnOff("HGIM"));
-
-        Say("Click Play");
-        Scenes.made["Main"].GetComponent<main>().Play();
-        Engine.Run(3.5f);
-        Say("Loading screen " + (Scenes.made["loadingspiderhero"].activeSelf ? "shown" : "hidden"));
-        Engine.Run(4);
-        LevelSelect();
+        StartGame();
 
         Say("Click level " + level + (level > PlayerPrefs.GetInt("NextLevel", 1) ? " (locked for this player: the start opens it to try it)" : ""));
         Scenes.made["LevelSelect"].GetComponent<mainmenu>().levelselect(level);
@@ -64,9 +55,23 @@ static class Program
         Engine.Frame();
         Say("Level complete panel " + (Scenes.made["LevelComplete"].activeSelf ? "shown" : "hidden") + ", game " + (Time.timeScale == 0 ? "paused" : "running"));
 
-        Say("Back to the level select");
-        Engine.Load(1);
-        Engine.Frame();
+        Say("The game is started again: full speed, saved progress kept");
+        Time.timeScale = 1;
+        StartGame();
+    }
+
+    // A run of Unity: the first scene of the build, then Play to the level select.
+    static void StartGame()
+    {
+        Engine.Load(0);
+        Engine.Run(1);
+        Say("Main menu: music " + OnOff("BGMIM") + ", sound effects " + OnOff("SFXIM") + ", high graphics " + OnOff("HGIM"));
+
+        Say("Click Play");
+        Scenes.made["Main"].GetComponent<main>().Play();
+        Engine.Run(3.5f);
+        Say("Loading screen " + (Scenes.made["loadingspiderhero"].activeSelf ? "shown" : "hidden"));
+        Engine.Run(4);
         LevelSelect();
     }
 
