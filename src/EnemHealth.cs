@@ -12,6 +12,7 @@ public class EnemHealth : MonoBehaviour {
     public int hp = 100;
 
     public GameObject CutsceneManager;
+    public GameObject CaughtObject;
 
     // Use this for initialization
     void Start () {
@@ -29,6 +30,7 @@ public class EnemHealth : MonoBehaviour {
             isDead = true;
             GetComponent<CapsuleCollider>().enabled = false;
             gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().Stop();
+            CaughtObject.GetComponent<enemyfollow>().enabled = false;
             CutsceneManager.GetComponent<cutscenescript>().killCount++;
             anim.SetTrigger("Death1");
             yield return new WaitForSeconds(4.5f);

@@ -44,6 +44,7 @@ public class FightTests : Play
         sight.Gangster = g;
         sight.Target = Get("Spider1");
         sight.UnSuccesfullImage = Get("LevelEnd");
+        health.CaughtObject = sight.gameObject;
         Engine.Frame();
         return health;
     }
@@ -229,17 +230,25 @@ public class FightTests : Play
     }
 
     [Fact]
-    public void AGangsterWhoCatchesTheHeroFailsTheLevel()
+    public void AGangsterWhoCatchesTheHeroAliveFailsTheLevel()
     {
-        Level(3);
-        EnemHealth gangster = Gangster();
-        Touch(Get("GangsterSight"), Get("Spider1Talk"));
-        Engine.Run(1);
-        Assert.True(gangster.GetComponent<Animator>().GetBool("EnemyMove"));
-        Engine.Run(6);
-        Assert.False(gangster.GetComponent<Animator>().GetBool("EnemyMove"));
-        Assert.True(Get("LevelFailed").activeSelf);
-        Assert.Equal(0, Time.timeScale);
+        foreach (bool dies in new[] { true, false })
+        {
+            Level(3);
+            EnemHealth gangster = Gangster();
+            Touch(Get("GangsterSight"), Get("Spider1Talk"));
+            Engine.Run(1);
+            Assert.True(gangster.GetComponent<Animator>().GetBool("EnemyMove"));
+            if (dies)
+            {
+                Punch(gangster.gameObject, 5);
+                Get("Spider1").transform.position = gangster.transform.position;
+            }
+            Engine.Run(6);
+            Assert.Equal(!dies, Get("LevelFailed").activeSelf);
+            Assert.Equal(dies ? 1 : 0, Time.timeScale);
+        }
+        Assert.False(Get("Gangster").GetComponent<Animator>().GetBool("EnemyMove"));
     }
 
     [Fact]
