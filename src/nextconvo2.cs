@@ -5,7 +5,7 @@ public class nextconvo2 : MonoBehaviour
 
     public GameObject textobj;
     public string[] Convo;
-    static int tem = 0;
+    int tem = 0;
     // Use this for initialization
     void Start()
     {

@@ -88,20 +88,25 @@ public class WorldTests : Play
         Engine.Frame();
         Assert.False(ok.Lvl5box.GetComponent<bl_MiniMapItem>().icon);
 
-        nextconvo2 next = Scenes.Add<nextconvo2>("Ok2");
-        next.gameObject.AddComponent<Button>();
-        next.textobj = ok.textobj;
-        next.textobj.GetComponent<WriteMyText>().OkBtn = next.gameObject;
-        next.Convo = ok.Convo;
-        foreach (string line in ok.Convo)
+        for (int replay = 0; replay < 2; replay++)
         {
+            nextconvo2 next = Scenes.Add<nextconvo2>("Ok2");
+            next.gameObject.AddComponent<Button>();
+            next.textobj = ok.textobj;
+            next.textobj.GetComponent<WriteMyText>().OkBtn = next.gameObject;
+            next.Convo = ok.Convo;
+            foreach (string line in ok.Convo)
+            {
+                next.OkPressed2();
+                Assert.False(next.GetComponent<Button>().interactable);
+                Say(next, line);
+            }
             next.OkPressed2();
-            Assert.False(next.GetComponent<Button>().interactable);
-            Say(next, line);
+            Engine.Run(1);
+            Assert.Equal("Then take me to him.", Get<Text>("ConvoText").text);
+            Level(5);
+            ok = Talk();
         }
-        next.OkPressed2();
-        Engine.Run(1);
-        Assert.Equal("Then take me to him.", Get<Text>("ConvoText").text);
     }
 
     [Fact]
