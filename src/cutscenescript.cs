@@ -129,7 +129,7 @@ public class cutscenescript : MonoBehaviour
 	
 	
     void Awake(){
-		ConsoliAds.Instance.HideBanner();
+		if (ConsoliAds.Instance) ConsoliAds.Instance.HideBanner();
 
 		Screen.SetResolution(1280, 720, true); 
 

@@ -101,7 +101,7 @@ public class main : MonoBehaviour
 
     IEnumerator Wait_for_loading()
     {
-        ConsoliAds.Instance.ShowInterstitial(1);
+        if (ConsoliAds.Instance) ConsoliAds.Instance.ShowInterstitial(1);
         yield return new WaitForSeconds(7f);
         Application.LoadLevel(1);
     }

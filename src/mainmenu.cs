@@ -84,7 +84,7 @@ public class mainmenu : MonoBehaviour {
 	}
 	public void levelselect(int leveln)
 	{
-		ConsoliAds.Instance.HideBanner();
+		if (ConsoliAds.Instance) ConsoliAds.Instance.HideBanner();
 		PlayerPrefs.SetInt ("levelNo", leveln);
 		StartCoroutine ("MainGame");
 		loadingfillIm.SetActive (true);
@@ -111,7 +111,7 @@ public class mainmenu : MonoBehaviour {
 	public void Showvideo()
 	{
 		Debug.Log ("reward add");
-		ConsoliAds.Instance.ShowRewardedVideo (5);
+		if (ConsoliAds.Instance) ConsoliAds.Instance.ShowRewardedVideo (5);
 	}
 
 	public   void VideoUpdate()
