@@ -8,11 +8,11 @@ public class pullingenemy : MonoBehaviour
     {
         yield return new WaitForSeconds(2.5f);
     }
-    void OnTriggerEnter(Collider obj)
+    IEnumerator OnTriggerEnter(Collider obj)
     {
         if (obj.tag == "En1")
         {
-            StartCoroutine("waitingforsec");
+            yield return StartCoroutine("waitingforsec");
             Destroy(gameObject);
             if (obj.gameObject.GetComponent<Animator>())
             {

@@ -104,8 +104,10 @@ public class FightTests : Play
         GameObject web = Scenes.Make("Web");
         web.AddComponent<pullingenemy>();
         Touch(web, second.gameObject);
+        Engine.Run(2.4f);
+        Assert.False(second.GetComponent<Animator>().GetBool("movetowards") || !web);
+        Engine.Run(0.2f);
         Assert.True(hero.GetComponent<Animator>().GetBool("pullstring") && second.GetComponent<Animator>().GetBool("movetowards"));
-        Engine.Frame();
         Assert.False(web);
         second.CaughtObject.GetComponent<Policescript>().speed = 6;
         Engine.Run(1);

@@ -171,17 +171,18 @@ namespace UnityEngine
         internal List<Coroutine> routines = new List<Coroutine>();
 
         // runs at once to the first yield, then on with the frames
-        public void StartCoroutine(IEnumerator routine)
+        public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine c = new Coroutine { routine = routine };
             routines.Add(c);
             if (!c.Step())
                 routines.Remove(c);
+            return c;
         }
 
-        public void StartCoroutine(string methodName)
+        public Coroutine StartCoroutine(string methodName)
         {
-            StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+            return StartCoroutine((IEnumerator)Engine.Call(this, methodName));
         }
 
         public static void print(object message)
@@ -192,7 +193,7 @@ namespace UnityEngine
         internal void Resume()
         {
             foreach (Coroutine c in routines.ToArray())
-                if (routines.Contains(c) && c.frame < Engine.frameCount && (c.wait -= Time.deltaTime) <= 0 && !c.Step())
+                if (routines.Contains(c) && c.frame < Engine.frameCount && (c.inner == null || c.inner.done) && (c.wait -= Time.deltaTime) <= 0 && !c.Step())
                     routines.Remove(c);
         }
 
@@ -204,18 +205,21 @@ namespace UnityEngine
         }
     }
 
-    internal class Coroutine
+    public class Coroutine
     {
         internal IEnumerator routine;
         internal float wait;
         internal int frame;
+        internal Coroutine inner;
+        internal bool done;
 
-        // WaitForSeconds waits scaled time, any other yield one frame
+        // WaitForSeconds waits scaled time, a started coroutine till it ends, any other yield one frame
         internal bool Step()
         {
-            if (!routine.MoveNext())
+            if (done = !routine.MoveNext())
                 return false;
             wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
+            inner = routine.Current as Coroutine;
             frame = Engine.frameCount;
             return true;
         }
