@@ -104,8 +104,11 @@ public class WorldTests : Play
             next.OkPressed2();
             Engine.Run(1);
             Assert.Equal("Then take me to him.", Get<Text>("ConvoText").text);
-            Level(5);
-            ok = Talk();
+            if (replay == 0)
+            {
+                Level(5);
+                ok = Talk();
+            }
         }
     }
 
