@@ -8,7 +8,7 @@ public class NextConvo : MonoBehaviour
 
     public GameObject textobj;
     public string[] Convo;
-    private int temp = 0, tem = 0, tem1 = 0, tem3=0 ,tem4 = 0,tem5=0;
+    private int scene1and8Line = 0, scene2Line = 0, scene3Line = 0, scene4Line = 0, scene5to7Line = 0;
     public GameObject fadepain;
     public GameObject Brieftextbar;
     public GameObject BriefOkButton;
@@ -63,7 +63,7 @@ public class NextConvo : MonoBehaviour
      switch(sceneNo)
         {
             case 1:
-                if (temp == 4)
+                if (scene1and8Line == 4)
                 {
                     yield return new WaitForSeconds(0f);
                     scenetext.SetActive(false);
@@ -75,13 +75,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
                      
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[temp],0.01f));
-                    temp = temp + 1;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene1and8Line],0.01f));
+                    scene1and8Line = scene1and8Line + 1;
                 }
                 break;
 
             case 2:
-                if (tem == 6)
+                if (scene2Line == 6)
                 {
                     yield return new WaitForSeconds(0f);
                     scenetext.SetActive(false);
@@ -119,13 +119,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem], 0.01f));
-                    tem++;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene2Line], 0.01f));
+                    scene2Line++;
                 }
                 break;
 
             case 3:
-                if (tem1 == 3)
+                if (scene3Line == 3)
                 {
                     scenetext.SetActive(false);
                     gameObject.SetActive(false); 
@@ -152,13 +152,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem1], 0.01f));
-                    tem1++;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene3Line], 0.01f));
+                    scene3Line++;
                 }
                 break;
 
             case 4:
-                if (tem3 == 4)
+                if (scene4Line == 4)
                 {
                     scenetext.SetActive(false);
                     GetComponent<Image>().enabled = false;
@@ -195,13 +195,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem3], 0.01f));
-                    tem3++;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene4Line], 0.01f));
+                    scene4Line++;
                 }
                 break;
 
             case 5:
-                if (tem4 == 3)
+                if (scene5to7Line == 3)
                 {
                     scenetext.SetActive(false);
                     GetComponent<Image>().enabled = false;
@@ -212,13 +212,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem4], 0.01f));
-                    tem4 = tem4 + 1;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene5to7Line], 0.01f));
+                    scene5to7Line = scene5to7Line + 1;
                 }
                 break;
 
             case 6:
-                if (tem4 == 2)
+                if (scene5to7Line == 2)
                 {
                     scenetext.SetActive(false);
                     GetComponent<Image>().enabled = false;
@@ -232,13 +232,13 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem4], 0.01f));
-                    tem4 = tem4 + 1;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene5to7Line], 0.01f));
+                    scene5to7Line = scene5to7Line + 1;
                 }
                 break;
 
             case 7:
-                if (tem4 == 2)
+                if (scene5to7Line == 2)
                 {
                     scenetext.SetActive(false);
                     GetComponent<Image>().enabled = false;
@@ -251,12 +251,12 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem4], 0.01f));
-                    tem4 = tem4 + 1;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene5to7Line], 0.01f));
+                    scene5to7Line = scene5to7Line + 1;
                 }
                 break;
             case 8:
-                if (temp == 2)
+                if (scene1and8Line == 2)
                 {
                     yield return new WaitForSeconds(0f);
                     scenetext.SetActive(false);
@@ -269,8 +269,8 @@ public class NextConvo : MonoBehaviour
                 else
                 {
 
-                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[temp], 0.01f));
-                    temp = temp + 1;
+                    StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[scene1and8Line], 0.01f));
+                    scene1and8Line = scene1and8Line + 1;
                 }
                 break;
         }

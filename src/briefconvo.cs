@@ -10,7 +10,7 @@ public class briefconvo : MonoBehaviour
     public int BriefNo;
     public GameObject Brieftextbar;
     public GameObject timer;
-    private int temp = 0;
+    private int line = 0;
 
     public void Okpressing()
     {
@@ -19,7 +19,7 @@ public class briefconvo : MonoBehaviour
 
     public IEnumerator OkPress()
     {
-        if (temp == Convo.Length)
+        if (line == Convo.Length)
         {
             yield return new WaitForSeconds(0f);
             Brieftextbar.SetActive(false);
@@ -33,8 +33,8 @@ public class briefconvo : MonoBehaviour
         }
         else
         {
-            StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[temp], 0.01f));
-            temp = temp + 1;
+            StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[line], 0.01f));
+            line = line + 1;
         }
         GetComponent<Button>().interactable = false;
     }

@@ -5,7 +5,7 @@ public class nextconvo2 : MonoBehaviour
 
     public GameObject textobj;
     public string[] Convo;
-    int tem = 0;
+    int line = 0;
     // Use this for initialization
     void Start()
     {
@@ -21,14 +21,14 @@ public class nextconvo2 : MonoBehaviour
     {
         
         print("In cutscnene3");
-        if (tem == 3)
+        if (line == 3)
         {
         }
      
         else
         {
-            StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<UnityEngine.UI.Text>(), Convo[tem], 0.04f));
-            tem++;
+            StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<UnityEngine.UI.Text>(), Convo[line], 0.04f));
+            line++;
         }
         gameObject.GetComponent<UnityEngine.UI.Button>().interactable = false;
     }
