@@ -56,9 +56,9 @@ public class NextConvo : MonoBehaviour
     }
     public void Okpressing()
     {
-        StartCoroutine(OkPressted());
+        StartCoroutine(OkPressed());
     }
-    public IEnumerator OkPressted()
+    public IEnumerator OkPressed()
     {
      switch(sceneNo)
         {

@@ -96,32 +96,32 @@ int levelNo;
             {
                 OkButton.GetComponent<NextConvo>().Convo = Conversation5;
                 OkButton.GetComponent<NextConvo>().sceneNo = 1;
-                OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressted());
+                OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressed());
             }
 
             if (levelNo == 2)
             {
             OkButton.GetComponent<NextConvo>().Convo = Conversation6;
             OkButton.GetComponent<NextConvo>().sceneNo = 5;
-            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressted());
+            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressed());
             }
             if (levelNo == 9)
             {
             OkButton.GetComponent<NextConvo>().Convo = Conversation7;
             OkButton.GetComponent<NextConvo>().sceneNo = 6;
-            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressted());
+            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressed());
             }
             if (levelNo == 8)
             {
             OkButton.GetComponent<NextConvo>().Convo = Conversation8;
             OkButton.GetComponent<NextConvo>().sceneNo = 7;
-            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressted());
+            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressed());
             }
             if (levelNo == 7)
             {
             OkButton.GetComponent<NextConvo>().Convo = conversation9;
             OkButton.GetComponent<NextConvo>().sceneNo = 8;
-            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressted());
+            OkButton.GetComponent<NextConvo>().StartCoroutine(OkButton.GetComponent<NextConvo>().OkPressed());
             }
 
         }
