@@ -18,7 +18,7 @@ public class Policescript : MonoBehaviour
     private Rigidbody rb;
     public GameObject PBStartPoint;
     public float speed1;
-    bool pause=false;
+    bool shooting=false;
     AudioSource audiosource;
     public AudioClip shootsound;
     int levelNo,SFX;
@@ -28,7 +28,7 @@ public class Policescript : MonoBehaviour
     bool weaponcooled = true;
     void Start()
     { 
-        pause = false;
+        shooting = false;
         nav = Police.GetComponent<NavMeshAgent>();
         audiosource = GetComponent<AudioSource>();
       
@@ -86,13 +86,13 @@ public class Policescript : MonoBehaviour
               
                 nav.Stop();
                 Police.GetComponent<Animator>().SetBool("policemove", false);
-                if(!pause)
+                if(!shooting)
                 {
                    
                     if (Police.GetComponent<policehealth>().shot)
                     {
                         print("I am here"); 
-                        StartCoroutine(Shoots1(2f));
+                        StartCoroutine(Shoot(2f));
                     }
 
                 }
@@ -132,10 +132,10 @@ public class Policescript : MonoBehaviour
         }
         
     }
-    IEnumerator Shoots1(float cooldown)
+    IEnumerator Shoot(float cooldown)
     {
        
-        pause = true;
+        shooting = true;
         Police.GetComponent<Animator>().SetBool("shoot2", true);
 
         yield return new WaitForSeconds(0.5f);
@@ -145,6 +145,6 @@ public class Policescript : MonoBehaviour
         rb = bult.GetComponent<Rigidbody>();
         rb.AddForce(transform.forward * speed1);
         yield return new WaitForSeconds(cooldown);
-        pause = false;
+        shooting = false;
     }
 }
