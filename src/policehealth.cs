@@ -13,7 +13,7 @@ public class policehealth : MonoBehaviour {
     public bool shot = true;
 
 	bool canshow = true;
-    int move = 3;
+    int level8count = 3;
     int lvl5count = 2;
     int Level2Dcount = 3;
     int level5tcount = 4;
@@ -101,7 +101,7 @@ public class policehealth : MonoBehaviour {
                 level7briefcase.SetActive(true);
             }
         
-           if (levelNo == 8 && CutsceneManager.GetComponent<cutscenescript>().killCount == move)
+           if (levelNo == 8 && CutsceneManager.GetComponent<cutscenescript>().killCount == level8count)
             {
                print("h");
                 Ammocar.GetComponent<SWS.splineMove>().StartMove();
