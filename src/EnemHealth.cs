@@ -23,7 +23,7 @@ public class EnemHealth : MonoBehaviour {
     public IEnumerator EnemyDamage(int hamount)
     {
         hp -= hamount;
-        EnemyHealthIm.GetComponent<Image>().fillAmount = (float)hp / (float)maxhp;
+        EnemyHealthIm.GetComponent<Image>().fillAmount = (float)hp / maxhp;
 
         if (hp <= 0 && !isDead)
         {

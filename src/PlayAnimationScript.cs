@@ -9,10 +9,10 @@ public class PlayAnimationScript : MonoBehaviour
     //===========================================================//
     void Start() 
     {
-        if((bool)GetComponent<Animator>())
+        if(GetComponent<Animator>())
             animator = GetComponent<Animator>();
 
-        if((bool)animator)
+        if(animator)
         {
             PlayAnims();
 

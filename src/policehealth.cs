@@ -65,7 +65,7 @@ public class policehealth : MonoBehaviour {
     public IEnumerator PoliceDamage(int hamount)
     {
         hp -= hamount;
-        PoliceHealthIm.GetComponent<Image>().fillAmount = (float)hp / (float)maxhp;
+        PoliceHealthIm.GetComponent<Image>().fillAmount = (float)hp / maxhp;
 
         if (hp<=0)
         {
